@@ -35,16 +35,16 @@ namespace com.ibm.team.RTC.NET.diagnostic
         /// Backing switch for AssemblyTraceLevel, created once in the static constructor, so the
         /// property is always usable after type initialization.
         /// </summary>
-        private static TraceSwitch swich;
+        private static TraceSwitch traceSwitch;
         internal static System.Diagnostics.TraceLevel AssemblyTraceLevel
         {
             get
             {
-                return swich.Level;
+                return traceSwitch.Level;
             }
             set
             {
-                swich.Level = value;
+                traceSwitch.Level = value;
             }
         }
 
@@ -59,7 +59,7 @@ namespace com.ibm.team.RTC.NET.diagnostic
             // TestAssembly.dll this gives "TestAssemblyTraceLevel", which is the key read from
             // configuration.
             switchName = assemblyName.Name + "TraceLevel";
-            swich = new TraceSwitch(switchName, "The Switch for assemly" + assemblyName.FullName);
+            traceSwitch = new TraceSwitch(switchName, "The Switch for assemly" + assemblyName.FullName);
             // Copied once at type initialization, so later changes to the default Logger's
             // Timestamp are not seen here.
             Timestamp = Logger.DefaultInstance.Timestamp;
@@ -90,7 +90,7 @@ namespace com.ibm.team.RTC.NET.diagnostic
             String message = stamp + " " + assemblyName.Name;
             // A message is written when either switch allows its level; Error passes even when
             // both switches are Off. The timestamp and assembly name go out as the trace category.
-            Trace.WriteLineIf(swich.Level >= level || Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level || level == TraceLevel.Error, s, message);
+            Trace.WriteLineIf(traceSwitch.Level >= level || Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level || level == TraceLevel.Error, s, message);
         }
 
         internal static void Msg(TraceLevel level, Object o)
@@ -99,7 +99,7 @@ namespace com.ibm.team.RTC.NET.diagnostic
             String message = stamp + " " + assemblyName.Name;
             // Same filter as the string overload; the object is passed through so the trace
             // listeners decide how to render it.
-            Trace.WriteLineIf(swich.Level >= level || Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level || level == TraceLevel.Error, o, message);
+            Trace.WriteLineIf(traceSwitch.Level >= level || Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level || level == TraceLevel.Error, o, message);
         }
 
     }
