@@ -75,10 +75,10 @@ namespace com.ibm.team.RTC.NET.diagnostic
             // The timestamp is computed per call in a fixed month-first, 24-hour format,
             // independent of the Timestamp property.
             String stamp = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
-            String message = stamp + " " + assemblyName.Name;
+            String category = stamp + " " + assemblyName.Name;
             // Exceptions are written unconditionally, with no switch check, so they appear even at
             // trace level Off.
-            Trace.WriteLine("Exception " + ex.GetType().ToString() + " occurred; Message: " + ex.Message + "; Stack Trace: " + ex.StackTrace, message);
+            Trace.WriteLine("Exception " + ex.GetType().ToString() + " occurred; Message: " + ex.Message + "; Stack Trace: " + ex.StackTrace, category);
         }
 
         /// <summary>
@@ -87,19 +87,19 @@ namespace com.ibm.team.RTC.NET.diagnostic
         internal static void Msg(TraceLevel level, String s)
         {
             String stamp = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
-            String message = stamp + " " + assemblyName.Name;
+            String category = stamp + " " + assemblyName.Name;
             // A message is written when either switch allows its level; Error passes even when
             // both switches are Off. The timestamp and assembly name go out as the trace category.
-            Trace.WriteLineIf(traceSwitch.Level >= level || Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level || level == TraceLevel.Error, s, message);
+            Trace.WriteLineIf(traceSwitch.Level >= level || Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level || level == TraceLevel.Error, s, category);
         }
 
         internal static void Msg(TraceLevel level, Object o)
         {
             String stamp = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
-            String message = stamp + " " + assemblyName.Name;
+            String category = stamp + " " + assemblyName.Name;
             // Same filter as the string overload; the object is passed through so the trace
             // listeners decide how to render it.
-            Trace.WriteLineIf(traceSwitch.Level >= level || Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level || level == TraceLevel.Error, o, message);
+            Trace.WriteLineIf(traceSwitch.Level >= level || Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level || level == TraceLevel.Error, o, category);
         }
 
     }
