@@ -113,8 +113,7 @@ namespace com.ibm.team.process.ui
 
             // Resolving the pack URI requires the resource assembly to be loadable by the
             // application; a missing icon name surfaces here or when the bitmap is decoded.
-            BitmapImage biConvert = new BitmapImage(uri);
-            return biConvert;
+            return new BitmapImage(uri);
         }
 
         /// <summary>
@@ -125,8 +124,7 @@ namespace com.ibm.team.process.ui
         {
             try
             {
-                Uri uri = new Uri(IMAGE_PATH_PREFIX + iconName, UriKind.Absolute);
-                return uri;
+                return new Uri(IMAGE_PATH_PREFIX + iconName, UriKind.Absolute);
             }
             catch (Exception ex)
             {

@@ -36,7 +36,7 @@ namespace com.ibm.team.RTC.NET.diagnostic
         /// property is always usable after type initialization.
         /// </summary>
         private static TraceSwitch traceSwitch;
-        internal static System.Diagnostics.TraceLevel AssemblyTraceLevel
+        internal static TraceLevel AssemblyTraceLevel
         {
             get
             {
@@ -50,11 +50,7 @@ namespace com.ibm.team.RTC.NET.diagnostic
 
         static RTCTrace()
         {
-            Assembly thisExe;
-
-            thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-
-            assemblyName = thisExe.GetName();
+            assemblyName = Assembly.GetExecutingAssembly().GetName();
             // Switch name is the assembly's simple name plus "TraceLevel"; for an assembly
             // TestAssembly.dll this gives "TestAssemblyTraceLevel", which is the key read from
             // configuration.
